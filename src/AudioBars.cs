@@ -39,6 +39,7 @@ namespace Controls
 		{
 			Levels = levels;
 			NumChannels = levels.Length;
+			Invalidate();
 		}
 
 		/// <summary>

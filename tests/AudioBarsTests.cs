@@ -44,5 +44,16 @@ namespace Controls
 			Assert.Equal(fill, pixel(4, 40));
 			Assert.NotEqual(outline, pixel(8, 40));
 		}
+
+		[Fact]
+		public void SetLevelsRepaints()
+		{
+			var bars = new AudioBars();
+			bars.CreateControl();
+			bool invalidated = false;
+			bars.Invalidated += (sender, e) => invalidated = true;
+			bars.SetLevels(new[] { 1f });
+			Assert.True(invalidated);
+		}
 	}
 }
