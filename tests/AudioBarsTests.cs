@@ -9,6 +9,7 @@ namespace Controls
 	/// </summary>
 	public class AudioBarsTests
 	{
+		/// <summary> Fill and outline colours </summary>
 		static readonly int fill = Color.LightSalmon.ToArgb(), outline = Color.Gray.ToArgb();
 
 		/// <summary> Draw the control into a bitmap and give the colour of pixel (x, y) </summary>
