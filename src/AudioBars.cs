@@ -85,6 +85,10 @@ namespace Controls
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				outline.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
